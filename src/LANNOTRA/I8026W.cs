@@ -11,7 +11,7 @@ namespace LANNOTRA
             try
             {
                 frmI8026W myForm = new frmI8026W(io);
-                if (myForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (myForm.ShowDialog() == DialogResult.OK)
                 {
                     myForm.Text = io.module.ID + "====Slot[" + io.slotLocate + "]";
                 }
